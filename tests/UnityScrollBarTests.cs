@@ -66,7 +66,7 @@ namespace UnityScrollbar.Tests
         public void CatalogEntry()
         {
             var info = DependencyInjection.Container.ResolveKeyed<IControlInfo>("UnityScrollBarInfo");
-            Assert.Equal(("UnityScrollBar", "UnityScrollBar", "UnityScrollBar", "scrollbarcontrol", "UnityScrollBar"),
+            Assert.Equal(("UnityScrollBar", "UnityScrollBar", "UnityScrollBar", "scrollbarcontrol", "scrollbarcontrol"),
                 (info.Type, info.Tooltip, info.ControlName, info.Thumbnail, info.ThumbnailTexture.name));
         }
 
