@@ -82,8 +82,8 @@ namespace UnityScrollbar
     {
         public IControl Create()
         {
-            var unityScrollerbarCreator = new OwnBuilt.UI.UguiScrollbarCreator();
-            var scrollBarGameObject = unityScrollerbarCreator.Create();
+            var scrollbarCreator = new OwnBuilt.UI.UguiScrollbarCreator();
+            var scrollBarGameObject = scrollbarCreator.Create();
             var control = Mount(scrollBarGameObject) as UnityScrollBar;
             return control;
         }
@@ -100,8 +100,8 @@ namespace UnityScrollbar
 
             // Relies on the template having a child at "Sliding Area/Handle"; if it is missing,
             // Find returns null and reading gameObject throws.
-            var handleGameObjec = controlTemplate.transform.Find("Sliding Area/Handle").gameObject;
-            var handleImage = MountImage(handleGameObjec);
+            var handleGameObject = controlTemplate.transform.Find("Sliding Area/Handle").gameObject;
+            var handleImage = MountImage(handleGameObject);
 
             control.HandleImageControl = handleImage as UnityImage.UnityImage;
             control.BgImageControl = backgroundImage as UnityImage.UnityImage;
