@@ -84,8 +84,7 @@ namespace UnityScrollbar
         {
             var scrollbarCreator = new OwnBuilt.UI.UguiScrollbarCreator();
             var scrollBarGameObject = scrollbarCreator.Create();
-            var control = Mount(scrollBarGameObject) as UnityScrollBar;
-            return control;
+            return Mount(scrollBarGameObject);
         }
 
         public IControl Mount(GameObject controlTemplate)
