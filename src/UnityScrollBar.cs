@@ -131,7 +131,7 @@ namespace UnityScrollbar
         public const string ControlType = "UnityScrollBar";
         public string Type { get => ControlType; }
         public string Thumbnail { get => "scrollbarcontrol"; }
-        public Texture2D ThumbnailTexture { get => Common.ResourceLoader.GetThumbnail(this.Thumbnail); }
+        public Texture2D ThumbnailTexture { get => ResourceLoader.GetThumbnail(this.Thumbnail); }
         public string Tooltip { get => ControlType; }
         public string ControlName { get => ControlType; }
     }
